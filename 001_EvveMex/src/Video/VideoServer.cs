@@ -1,0 +1,12 @@
+using PluginSupport;
+
+namespace EvveMex.Video
+{
+	abstract class VideoServer
+	{
+		/// <summary>
+		/// Implementations report the result as a device state and put details in errorMessage.
+		/// </summary>
+		public abstract Enums.DeviceStates TestConnection(out string errorMessage);
+	}
+}
