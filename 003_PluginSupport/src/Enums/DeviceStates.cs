@@ -14,6 +14,15 @@ namespace PluginSupport.Enums
         StatusYellow = 6,
         StatusBlue = 7,
         StatusPurple = 8,
-        StatusRed = 9
+        StatusRed = 9,
+
+        // Names the plugin code reads, aliased to the states above.
+        Normal = Connected,
+        DS_Ok = Connected,
+        DS_Unknwon = Unknown,
+        DS_Error = Critical,
+        DS_Warning = StatusYellow,
+        Recording = StatusRed,
+        SignalError = Offline
     }
 }

@@ -82,7 +82,7 @@ namespace PluginSupport.ViewModels
             } 
         }
 
-        private RelayCommand _lockUnlockCommand = null;
+        private RelayCommand<object> _lockUnlockCommand = null;
         /// <summary>
         /// Drops the cached command so the next read of LockUnlockCommand builds a new one.
         /// </summary>
@@ -98,8 +98,8 @@ namespace PluginSupport.ViewModels
                 // Created lazily and reused, so bindings see the same command instance until
                 // Cleanup.
                 if (_lockUnlockCommand == null)
-                    _lockUnlockCommand = new RelayCommand
-                        (() =>
+                    _lockUnlockCommand = new RelayCommand<object>
+                        (o =>
                         {                            
                             IsLock = !IsLock;
                         }
