@@ -10,7 +10,6 @@ using System.Windows.Media.Imaging;
 using Microsoft.Win32;
 using CalraNia.Sdk;
 using CalraNia.Sdk.ControlsLib.Common;
-using CalraNia.Sdk.ControlsLib.Controls;
 
 using EvveMex.Video;
 
@@ -155,12 +154,12 @@ namespace EvveMex.UI
       Trace.TraceInformation("streamUri = " + logUri);
 
       int paneId = 0;
-      var result = MediaResultCode.Success;
+      var result = MediaResultCode.MediaSuccess;
 
       // Clears the pane before rendering. A failure here is only reported, and rendering is still
       // attempted.
       result = MediaControl.MediaStreamStop(paneId);
-      if (result != MediaResultCode.Success)
+      if (result != MediaResultCode.MediaSuccess)
       {
         string message = "Failed to clear specified media pane, it may already be blank";
         this.Dispatcher.BeginInvoke(new Action<string>(UpdateMessageText),
@@ -168,7 +167,7 @@ namespace EvveMex.UI
       }
 
       result = MediaControl.MediaStreamRender(paneId, streamUri);
-      if (result != MediaResultCode.Success)
+      if (result != MediaResultCode.MediaSuccess)
       {
         // The pane number is shown 1-based to the user, so pane 0 reads as "pane 1".
         string message = "Failed to start specified stream - " + logUri +

@@ -7,6 +7,8 @@ using CalraNia.Sdk;
 
 namespace EvveMex.Video
 {
+	using Enums = PluginSupport.Enums;
+
 	class BrabeNiaCameraMonitor : StateableBase
 	{
 		private const Int32 BRABENIA_VIDEO_CAMERA_NAMESPACE_ID = 1147;
@@ -39,14 +41,14 @@ namespace EvveMex.Video
 
 			switch (cameraStatus)
 			{
-				case CameraStatus.Available:
-				case CameraStatus.Rendering:
+				case CameraStatus.CAMERASTATUS_NORMAL:
+				case CameraStatus.CAMERASTATUS_ACTIVE:
 					state = Enums.DeviceStates.Normal;
 					break;
-				case CameraStatus.Recording:
+				case CameraStatus.CAMERASTATUS_SELARCHIVE:
 					state = Enums.DeviceStates.Recording;
 					break;
-				case CameraStatus.SignalError:
+				case CameraStatus.CAMERASTATUS_VIDEOLOSS:
 					state = Enums.DeviceStates.SignalError;
 					break;
 				// Any status not listed maps to Unknown.

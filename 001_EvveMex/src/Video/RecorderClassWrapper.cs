@@ -60,6 +60,11 @@ namespace EvveMex.Video
          return _recorder.GetRecorderName(out recorderName);
       }
 
+      public ResultCode GetCameraList(out Array cameraList)
+      {
+         return _recorder.GetCameraList(out cameraList);
+      }
+
       public ResultCode GetCameraName(int cameraIndex, out string Name)
       {
          return _recorder.GetCameraName(cameraIndex, out Name);
@@ -94,6 +99,11 @@ namespace EvveMex.Video
       public ResultCode StopSession(int cameraIndex)
       {
          return _recorder.StopSession(cameraIndex);
+      }
+
+      public ResultCode GetPresetList(int cameraIndex, out Array presetIndexList)
+      {
+         return _recorder.GetPresetList(cameraIndex, out presetIndexList);
       }
 
       public ResultCode RunPreset(int cameraIndex, int presetIndex)
