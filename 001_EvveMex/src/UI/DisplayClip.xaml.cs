@@ -272,6 +272,20 @@ namespace EvveMex.UI
                                   "The clip download has failed");
     }
 
+    private void HookClipRetrieveEventHandlers()
+    {
+      _recorder.ClipRetrieveProgressEvent += HandleClipRetrieveProgressEvent;
+      _recorder.ClipRetrieveErrorEvent += HandleClipRetrieveErrorEvent;
+      _recorder.ClipRetrieveCompleteEvent += HandleClipRetrieveCompleteEvent;
+    }
+
+    private void UnhookClipRetrieveEventHandlers()
+    {
+      _recorder.ClipRetrieveProgressEvent -= HandleClipRetrieveProgressEvent;
+      _recorder.ClipRetrieveErrorEvent -= HandleClipRetrieveErrorEvent;
+      _recorder.ClipRetrieveCompleteEvent -= HandleClipRetrieveCompleteEvent;
+    }
+
     /// <summary>
     /// Always goes through the dispatcher, so progress can be reported from any thread.
     /// </summary>

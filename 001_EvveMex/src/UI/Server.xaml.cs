@@ -10,6 +10,8 @@ using EvveMex.Video;
 
 namespace EvveMex.UI
 {
+	using Enums = PluginSupport.Enums;
+
 	/// <summary>
 	/// Interaction logic for Server.xaml
 	/// </summary>

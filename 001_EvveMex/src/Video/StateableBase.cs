@@ -4,6 +4,8 @@ using PluginViews;
 
 namespace EvveMex.Video
 {
+	using Enums = PluginSupport.Enums;
+
 	public abstract class StateableBase
 	{
 

@@ -2,6 +2,8 @@ using PluginSupport;
 
 namespace EvveMex.Video
 {
+	using Enums = PluginSupport.Enums;
+
 	abstract class VideoServer
 	{
 		/// <summary>
