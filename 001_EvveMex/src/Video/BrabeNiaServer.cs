@@ -89,6 +89,29 @@ namespace EvveMex.Video
       }
 
       /// <summary>
+      /// The recorder's name for the camera, or, when it can't give one, a name made from the
+      /// result code.
+      /// </summary>
+      internal string GetCameraName(int cameraIndex)
+      {
+         string cameraName;
+         ResultCode resultCode = _recorder.GetCameraName(cameraIndex, out cameraName);
+         string name;
+         if (resultCode == ResultCode.NoError)
+         {
+            name = cameraName;
+         }
+         else
+         {
+            // Uses the second underscore-separated part of the result code's name, so a code
+            // named A_B gives "B". A name without an underscore throws
+            // IndexOutOfRangeException.
+            name = resultCode.ToString().Split(new char[]{'_'})[1];
+         }
+         return name;
+      }
+
+      /// <summary>
       /// Builds an addnodes document. It holds a "Camera(s)" collection node in namespace 1145
       /// under parent 1146, with one child node per camera in namespace 1147.
       /// </summary>
@@ -124,20 +147,7 @@ namespace EvveMex.Video
             {
                int cameraIndex = (int)cameraList.GetValue(i);
 
-               string cameraName;
-               resultCode = _recorder.GetCameraName(cameraIndex, out cameraName);
-               string name;
-               if (resultCode == ResultCode.NoError)
-               {
-                  name = cameraName;
-               }
-               else
-               {
-                  // Uses the second underscore-separated part of the result code's name, so a code
-                  // named A_B gives "B". A name without an underscore throws
-                  // IndexOutOfRangeException.
-                  name = resultCode.ToString().Split(new char[]{'_'})[1];
-               }
+               string name = GetCameraName(cameraIndex);
                
                // Each camera node carries its own configuration, built from the camera index, the
                // chosen name and the shared server config.

@@ -40,6 +40,10 @@ namespace EvveMex.Video
       }
 
       private const int BRABENIA_VIDEO_CAMERA_NAMESPACE_ID = 1147;
+      /// <summary>
+      /// How often, in milliseconds, TimerTick looks for states to refresh.
+      /// </summary>
+      private const int TIMER_PERIOD = 1000;
       private static volatile DeviceStateMonitor _instance;
       private static object _syncRoot = new Object();
       private Dictionary<string, StateableBase> _statemonitors = new Dictionary<string, StateableBase>();
@@ -70,17 +74,17 @@ namespace EvveMex.Video
           StateableBase monitorObject = null;
           if (_statemonitors.TryGetValue(cameraConfig.GetIdString(), out monitorObject)) {
               switch (eventArgs.AlarmType) {
-                  case CameraAlertStatus.MotionDetected:
+                  case CameraAlertStatus.CameraAlertStatus_Motion:
                       // Ignore motion detected, video trigger does not handle motion.
                       break;
-                  case CameraAlertStatus.Intrusion:
-                  case CameraAlertStatus.PrealarmBuffer:
+                  case CameraAlertStatus.CameraAlertStatus_PerimeterProtection:
+                  case CameraAlertStatus.CameraAlertStatus_UserAlarm:
                       // An alarm start sets the state and an alarm end sets it back to ok. Alarm
                       // types not listed leave the state unchanged.
                       monitorObject.State = eventArgs.IsBegin ?
                           Enums.DeviceStates.DS_Error : Enums.DeviceStates.DS_Ok;
                       break;
-                  case CameraAlertStatus.IgnoreInputMask:
+                  case CameraAlertStatus.CameraAlertStatus_Filter:
                       monitorObject.State = eventArgs.IsBegin ?
                           Enums.DeviceStates.DS_Warning : Enums.DeviceStates.DS_Ok;
                       break;
@@ -88,6 +92,40 @@ namespace EvveMex.Video
           }
           else {
               Trace.TraceWarning("could not locate camera : " + cameraConfig.GetIdString());
+          }
+      }
+
+      /// <summary>
+      /// Monitors the server and each of its cameras, and listens for the server's camera alarms.
+      /// </summary>
+      public void Register(XDocument deviceConfig) {
+          Trace.TraceInformation("public void Register(XDocument deviceConfig)");
+          BrabeNiaServerConfig config = new BrabeNiaServerConfig();
+
+          if (config.ParseFromXml(deviceConfig)) {
+              BrabeNiaServer server = BrabeNiaServerCache.GetServerObject(config);
+              lock (_syncdictionary) {
+                  StateableBase serverMonitor = new BrabeNiaServerMonitor(config, server.irecorder);
+                  serverMonitor.StateChanged += Device_StateChanged;
+                  _statemonitors[config.GetIdString()] = serverMonitor;
+
+                  // A recorder that can't be reached gives no camera list, so only the server is
+                  // monitored.
+                  foreach (int index in server.GetCameraIndexes() ?? new List<int>()) {
+                      BrabeNiaCameraConfig cameraConfig = new BrabeNiaCameraConfig(index, server.GetCameraName(index), config);
+                      StateableBase cameraMonitor = new BrabeNiaCameraMonitor(cameraConfig, server.irecordercamerastatus);
+                      cameraMonitor.StateChanged += Device_StateChanged;
+                      _statemonitors[cameraConfig.GetIdString()] = cameraMonitor;
+                  }
+
+                  if (_timer == null) {
+                      _timer = new System.Threading.Timer(TimerTick, null, 0, TIMER_PERIOD);
+                  }
+              }
+
+              server.irecordernotify.CameraNotificationEvent_Connect(
+                  (recorder, eventArgs) => recorder_CameraNotificationEvent(recorder, eventArgs, config));
+              server.irecordernotify.ConnectNotificationStream();
           }
       }
 
