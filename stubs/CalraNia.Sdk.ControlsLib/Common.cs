@@ -5,8 +5,7 @@ namespace CalraNia.Sdk.ControlsLib.Common
 {
     public enum MediaResultCode
     {
-        MediaSuccess = 0,
-        MediaFileNotFound = 1
+        MediaSuccess = 0
     }
 
     public enum MediaPaneState

@@ -2,7 +2,6 @@
 // shows, as text, the stream address or clip file it would play, and raises the pane state
 // changes (ConnectionDone, Playing, Stopped) that the plugin's views react to.
 using System;
-using System.IO;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
@@ -29,10 +28,10 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
             Content = _text;
         }
 
-#pragma warning disable 67 // no connection is made here, so none fails
+#pragma warning disable 67 // nothing is connected or decoded here, so nothing fails
         public event EventHandler<MediaManagerEventArgs> MediaConnectError;
-#pragma warning restore 67
         public event EventHandler<MediaManagerEventArgs> MediaPipelineErrorEvent;
+#pragma warning restore 67
         public event EventHandler<MediaStateChangeEventArgs> MediaStateChangeEvent;
 
         public void SetPaneLayout(string layout)
@@ -57,12 +56,6 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
             MediaStateChangeEvent?.Invoke(this, new MediaStateChangeEventArgs(paneId, MediaPaneState.ConnectionDone));
             MediaStateChangeEvent?.Invoke(this, new MediaStateChangeEventArgs(paneId, MediaPaneState.Playing));
             return MediaResultCode.MediaSuccess;
-        }
-
-        protected MediaResultCode Fail(int paneId, MediaResultCode result)
-        {
-            MediaPipelineErrorEvent?.Invoke(this, new MediaManagerEventArgs(paneId, result));
-            return result;
         }
     }
 
@@ -98,10 +91,6 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
 
         public MediaResultCode MediaStreamPlayback(int paneId, int streamId, string fileName)
         {
-            if (!File.Exists(fileName))
-            {
-                return Fail(paneId, MediaResultCode.MediaFileNotFound);
-            }
             return Show(paneId, fileName + " (camera " + streamId + ")");
         }
     }
