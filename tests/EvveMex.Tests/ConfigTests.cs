@@ -6,10 +6,10 @@ namespace EvveMex.Tests
 {
     public class ConfigTests
     {
-        private static XElement ServerElement(string port = "8000", bool withUrl = true)
+        private static XElement ServerElement(string port = "8000", bool withUrl = true, string type = "NVR")
         {
             return new XElement("server",
-                new XElement("type", "NVR"),
+                new XElement("type", type),
                 withUrl ? new XElement("host", new XAttribute("url", "localhost")) : new XElement("host", "localhost"),
                 new XElement("port", port),
                 new XElement("username", "admin"),
@@ -23,6 +23,7 @@ namespace EvveMex.Tests
             Assert.True(BrabeNiaServerConfig.ValidateConfigXml(ServerElement(), out message));
             Assert.False(BrabeNiaServerConfig.ValidateConfigXml(ServerElement(withUrl: false), out message));
             Assert.False(BrabeNiaServerConfig.ValidateConfigXml(ServerElement(port: "65536"), out message));
+            Assert.False(BrabeNiaServerConfig.ValidateConfigXml(ServerElement(type: "DVR"), out message));
         }
 
         [Fact]
@@ -73,6 +74,11 @@ namespace EvveMex.Tests
 
             Assert.True(SampleRecorder.Nvr().CompareConfig(SampleRecorder.Nvr()));
             Assert.False(SampleRecorder.Nvr().CompareConfig(changed));
+
+            // A null value in the argument is skipped; a null here differs from a value there.
+            changed.Password = null;
+            Assert.True(SampleRecorder.Nvr().CompareConfig(changed));
+            Assert.False(changed.CompareConfig(SampleRecorder.Nvr()));
         }
     }
 }

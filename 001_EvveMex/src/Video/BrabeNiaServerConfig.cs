@@ -63,7 +63,7 @@ namespace EvveMex.Video
      
       /// <summary>
       /// Returns false and changes nothing unless all five elements exist, the host has a url
-      /// attribute, and the port parses into 0 to 65535.
+      /// attribute, the port parses into 0 to 65535, and the type names a server type.
       /// </summary>
       public override bool ParseFromXml(XElement serverConfiguration)
       {
@@ -81,15 +81,16 @@ namespace EvveMex.Video
             {
                XAttribute url = host.Attribute(XML_Url);
                ushort pv;
+               BrabeNiaServerType serverType;
 
-               // For example, "5000" passes, while "70000" or "-1" fails TryParse.
-               if (url != null && ushort.TryParse(port.Value, out pv))
+               // For example, "5000" passes, while "70000" or "-1" fails TryParse. The type match
+               // is case-insensitive, so "nvr" gives NVR; an unknown type fails.
+               if (url != null && ushort.TryParse(port.Value, out pv)
+                  && Enum.TryParse(type.Value, true, out serverType))
                {
                   bReturn = true;
 
-                  // The match is case-insensitive, so "nvr" gives NVR. An unknown type throws
-                  // ArgumentException after some earlier checks already passed.
-                  Type = (BrabeNiaServerType)Enum.Parse(typeof(BrabeNiaServerType), type.Value, true);
+                  Type = serverType;
                   // The host comes from the url attribute. The host element's text is ignored.
                   HostOrIP = url.Value;
                   Port = pv;

@@ -40,12 +40,17 @@ namespace EvveMex.Video
          }
 
          // Properties come from the argument's runtime type and are looked up by name on this
-         // object. A missing property, or a null value, throws NullReferenceException.
+         // object. A missing property throws NullReferenceException. A null value in the argument
+         // is skipped, and a null value here differs from any value there.
          PropertyInfo[] properties = config.GetType().GetProperties();
          foreach (PropertyInfo info in properties)
          {
-            string propertyValue1 = info.GetGetMethod().Invoke(config, null).ToString();
-            string propertyValue2 = GetType().GetProperty(info.Name).GetGetMethod().Invoke(this, null).ToString();
+            object value1 = info.GetGetMethod().Invoke(config, null);
+            object value2 = GetType().GetProperty(info.Name).GetGetMethod().Invoke(this, null);
+            if (value1 == null)
+               continue;
+            string propertyValue1 = value1.ToString();
+            string propertyValue2 = value2 == null ? null : value2.ToString();
 
             // Values compare as strings, so Port 80 is compared as "80".
             if (propertyValue1.CompareTo(propertyValue2) != 0)
