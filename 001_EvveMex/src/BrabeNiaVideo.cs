@@ -16,6 +16,7 @@ using System.Windows.Input;
 using PluginViews;
 using System.Windows.Markup;
 using System.IO;
+using System.Security;
 
 using System.Threading;
 using System.Diagnostics;
@@ -228,13 +229,13 @@ namespace EvveMex
                     break;
             }
 
-            // Every call, including the CreateVideoClip and GotoPreset actions, registers a new
-            // Guid, even when ui is null. The entry stays in _deviceActionMap until DisposeAction
-            // is called with that Guid. DisposeAction's null check skips null entries, so the
-            // entries for those two actions are never removed.
+            // Every call, including the CreateVideoClip and GotoPreset actions, returns a new
+            // Guid, even when ui is null. Only an element is kept in _deviceActionMap, until
+            // DisposeAction is called with that Guid.
             KeyValuePair<Guid, FrameworkElement>? views = new KeyValuePair<Guid, FrameworkElement>(Guid.NewGuid(), ui);
 
-            _deviceActionMap.Add(views.Value.Key, views.Value.Value);
+            if (ui != null)
+                _deviceActionMap.Add(views.Value.Key, views.Value.Value);
 
             return views; // unique Id for this action and the associated Device UI Element
         }
@@ -1110,31 +1111,30 @@ namespace EvveMex
 
             BrabeNiaCameraConfig cameraConfig = new BrabeNiaCameraConfig();
 
-            cameraConfig.ParseFromXml(xmlDeviceSpec);
-
+            // A device spec that does not parse gives no clip control.
+            if (cameraConfig.ParseFromXml(xmlDeviceSpec))
             {
                 if(xmlActionConfiguration != null)
                 {
-                    // The action XML is serialized and its escaped angle brackets are turned back
-                    // into raw ones, so variable tokens written inside element text can be matched
-                    // and replaced. After substitution the text is parsed again. A substituted
-                    // value that contains '<', '>' or '&' can make XDocument.Parse throw, and that
-                    // exception is not caught here.
-                    string message = xmlActionConfiguration.ToString().Replace("&lt;", "<").Replace("&gt;", ">");
+                    // Variable tokens written inside element text are found in the text with its
+                    // escaped angle brackets turned back into raw ones. Each token is then replaced,
+                    // in its escaped form, by its escaped value in the serialized XML, which is
+                    // parsed again, so '<', '>' or '&' in the text or in a value stay text.
+                    string xml = xmlActionConfiguration.ToString();
+                    string message = xml.Replace("&lt;", "<").Replace("&gt;", ">");
                     List<PluginVariable> variables = PluginVariableHelper.Convert(pluginVariables);
                     List<PluginVariable> foundVariables = PluginVariableHelper.ExtractPluginVariablesFromMessage(variables, message);
 
                     foreach (PluginVariable variable in foundVariables)
                     {
-                        message = variable.Parse(message);
+                        xml = xml.Replace(SecurityElement.Escape(variable.ToString()), SecurityElement.Escape(variable.Value));
                     }
 
-                    xmlActionConfiguration = XDocument.Parse(message);
+                    xmlActionConfiguration = XDocument.Parse(xml);
                     // The cast is a direct cast, so if the configuration holds a different action
                     // type this throws InvalidCastException instead of returning null. The
                     // cameraConfig null test is always true, because cameraConfig is created
-                    // above. Its ParseFromXml result is ignored, so a clip control can be built
-                    // from a configuration that did not parse.
+                    // above.
                     DisplayVideoClipAction action = (DisplayVideoClipAction)VideoActionBase.CreateFromXML(xmlActionConfiguration);
 
                     if (action != null && cameraConfig != null)
@@ -1164,14 +1164,14 @@ namespace EvveMex
         private void CreateVideoClip(XDocument xmlDeviceSpec)
         {
             BrabeNiaCameraConfig config = new BrabeNiaCameraConfig();
-            // The parse result is ignored. A device spec that fails to parse still sends an alarm,
-            // using whatever Server and Index the config object holds by default.
-            config.ParseFromXml(xmlDeviceSpec);
-
-            RecorderClassWrapper wrapper = new RecorderClassWrapper(config.Server);
-            // A clip is created by raising an alarm on the recorder for this camera's index. No
-            // video control is returned for this action.
-            wrapper.GenerateAlarm(config.Index);
+            // A device spec that fails to parse sends no alarm.
+            if (config.ParseFromXml(xmlDeviceSpec))
+            {
+                RecorderClassWrapper wrapper = new RecorderClassWrapper(config.Server);
+                // A clip is created by raising an alarm on the recorder for this camera's index. No
+                // video control is returned for this action.
+                wrapper.GenerateAlarm(config.Index);
+            }
         }
 
         /// <summary>

@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Security;
 using System.Windows.Input;
+using System.Xml.Linq;
 using PluginSupport.PluginVariables;
 using PluginSupport.ViewModels;
 using Xunit;
@@ -12,21 +14,22 @@ namespace EvveMex.Tests
         [Fact]
         public void ActionTextTokensAreReplacedByTheVariablesTheyName()
         {
-            // DisplayVideoClip's way: escaped angle brackets turned back, found variables parsed in.
-            string message = "<action><note>&lt;DeviceName&gt; at &lt;Time&gt;</note></action>".Replace("&lt;", "<").Replace("&gt;", ">");
+            // DisplayVideoClip's way: tokens found with the escaped angle brackets turned back, then
+            // replaced in their escaped form by the escaped values, so '<' and '&' stay text.
+            string xml = new XDocument(new XElement("action", new XElement("note", "<DeviceName> at <Time>, 1 < 2"))).ToString();
             List<PluginVariable> variables = PluginVariableHelper.Convert(new Dictionary<string, string>
             {
-                { "DeviceName", "Door 1" }, { "Time", "12:00" }, { "Operator", "Ann" }
+                { "DeviceName", "R&D <1>" }, { "Time", "12:00" }, { "Operator", "Ann" }
             });
 
-            List<PluginVariable> found = PluginVariableHelper.ExtractPluginVariablesFromMessage(variables, message);
+            List<PluginVariable> found = PluginVariableHelper.ExtractPluginVariablesFromMessage(variables, xml.Replace("&lt;", "<").Replace("&gt;", ">"));
             foreach (PluginVariable variable in found)
             {
-                message = variable.Parse(message);
+                xml = xml.Replace(SecurityElement.Escape(variable.ToString()), SecurityElement.Escape(variable.Value));
             }
 
             Assert.Equal(new[] { "DeviceName", "Time" }, found.Select(v => v.Key));
-            Assert.Equal("<action><note>Door 1 at 12:00</note></action>", message);
+            Assert.Equal("R&D <1> at 12:00, 1 < 2", XDocument.Parse(xml).Root.Element("note").Value);
         }
 
         [Fact]

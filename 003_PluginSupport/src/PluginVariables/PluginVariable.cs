@@ -22,13 +22,5 @@ namespace PluginSupport.PluginVariables
         {
             return "<" + Key + ">";
         }
-
-        /// <summary>
-        /// Returns the message with every token of this variable replaced by its value.
-        /// </summary>
-        public string Parse(string message)
-        {
-            return message.Replace(ToString(), Value);
-        }
     }
 }
