@@ -214,13 +214,12 @@ namespace EvveMex.Actions
                     XElement preEventElement = root.Element("preevent");
                     XElement postEventElement = root.Element("postevent");
 
-                    // A present but non-numeric value makes TryParse set the out value to 0, not
-                    // -1. The same holds for postevent.
-                    if (preEventElement != null)
-                        int.TryParse(preEventElement.Value, out preEvent);
+                    // A present but non-numeric value keeps -1. The same holds for postevent.
+                    if (preEventElement != null && !int.TryParse(preEventElement.Value, out preEvent))
+                        preEvent = -1;
 
-                    if (postEventElement != null)
-                        int.TryParse(postEventElement.Value, out postEvent);
+                    if (postEventElement != null && !int.TryParse(postEventElement.Value, out postEvent))
+                        postEvent = -1;
 
 
                     // Without a parsable retrievaltime no clip action is created, even when
@@ -303,9 +302,9 @@ namespace EvveMex.Actions
                     {
                         string presetIdStr = presetIdElement.Value;
                         int presetId = -1;
-                        // A non-numeric presetid also makes TryParse set presetId to 0, which
-                        // passes the check below and gives preset 0.
-                        int.TryParse(presetIdStr, out presetId);
+                        // A non-numeric presetid keeps -1, so it gives no action.
+                        if (!int.TryParse(presetIdStr, out presetId))
+                            presetId = -1;
                         // Negative ids, including the -1 default for a missing number, produce no
                         // action.
                         if (presetId > -1)

@@ -28,10 +28,9 @@ namespace EvveMex.Video
                {
                   _cache[config] = new BrabeNiaServer(new RecorderClassWrapper(config));
                }
+               // Read under the lock too, so it never races with another thread's insert.
+               server = _cache[config];
             }
-            // This read is outside the lock. The entry exists because entries are only ever added,
-            // never removed.
-            server = _cache[config];
          }
          return server;
       }

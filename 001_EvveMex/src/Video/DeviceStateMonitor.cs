@@ -54,7 +54,7 @@ namespace EvveMex.Video
       }
 
       /// <summary>
-      /// Guards _statemonitors in UnRegister and TimerTick.
+      /// Guards _statemonitors in Register, UnRegister, TimerTick and the alarm notifications.
       /// </summary>
       private static object _syncdictionary = new Object();
 
@@ -72,26 +72,28 @@ namespace EvveMex.Video
 
           BrabeNiaCameraConfig cameraConfig = new BrabeNiaCameraConfig(eventArgs.cameraIndex, eventArgs.cameraIndex.ToString(), serverConfig);
           StateableBase monitorObject = null;
-          if (_statemonitors.TryGetValue(cameraConfig.GetIdString(), out monitorObject)) {
-              switch (eventArgs.AlarmType) {
-                  case CameraAlertStatus.CameraAlertStatus_Motion:
-                      // Ignore motion detected, video trigger does not handle motion.
-                      break;
-                  case CameraAlertStatus.CameraAlertStatus_PerimeterProtection:
-                  case CameraAlertStatus.CameraAlertStatus_UserAlarm:
-                      // An alarm start sets the state and an alarm end sets it back to ok. Alarm
-                      // types not listed leave the state unchanged.
-                      monitorObject.State = eventArgs.IsBegin ?
-                          Enums.DeviceStates.DS_Error : Enums.DeviceStates.DS_Ok;
-                      break;
-                  case CameraAlertStatus.CameraAlertStatus_Filter:
-                      monitorObject.State = eventArgs.IsBegin ?
-                          Enums.DeviceStates.DS_Warning : Enums.DeviceStates.DS_Ok;
-                      break;
+          lock (_syncdictionary) {
+              if (_statemonitors.TryGetValue(cameraConfig.GetIdString(), out monitorObject)) {
+                  switch (eventArgs.AlarmType) {
+                      case CameraAlertStatus.CameraAlertStatus_Motion:
+                          // Ignore motion detected, video trigger does not handle motion.
+                          break;
+                      case CameraAlertStatus.CameraAlertStatus_PerimeterProtection:
+                      case CameraAlertStatus.CameraAlertStatus_UserAlarm:
+                          // An alarm start sets the state and an alarm end sets it back to ok. Alarm
+                          // types not listed leave the state unchanged.
+                          monitorObject.State = eventArgs.IsBegin ?
+                              Enums.DeviceStates.DS_Error : Enums.DeviceStates.DS_Ok;
+                          break;
+                      case CameraAlertStatus.CameraAlertStatus_Filter:
+                          monitorObject.State = eventArgs.IsBegin ?
+                              Enums.DeviceStates.DS_Warning : Enums.DeviceStates.DS_Ok;
+                          break;
+                  }
               }
-          }
-          else {
-              Trace.TraceWarning("could not locate camera : " + cameraConfig.GetIdString());
+              else {
+                  Trace.TraceWarning("could not locate camera : " + cameraConfig.GetIdString());
+              }
           }
       }
 
