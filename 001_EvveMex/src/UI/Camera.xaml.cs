@@ -74,7 +74,8 @@ namespace EvveMex.UI
       // control is still being built.
       this.Dispatcher.BeginInvoke(new Action(PlayVideo));
 
-      // Stops streaming and disposes the renderer when the view leaves the visual tree.
+      // Stops streaming when the view leaves the visual tree and starts it again when the view
+      // returns; Dispose disposes the renderer.
       this.Unloaded += CleanupMediaControl;
     }
     
@@ -84,18 +85,25 @@ namespace EvveMex.UI
       if (null != MediaControl)
       {
         MediaControl.StreamingStop();
-        MediaControl.Dispose();
+        this.Loaded += RestartMediaControl;
       }
     }
 
+    private void RestartMediaControl(object sender, RoutedEventArgs e)
+    {
+      this.Loaded -= RestartMediaControl;
+      PlayVideo();
+    }
+
     /// <summary>
-    /// Unhooks Unloaded first, so the stop-and-dispose below is not repeated when the control is
-    /// later unloaded.
+    /// Unhooks Unloaded and Loaded first, so the renderer is neither stopped nor started again
+    /// after the dispose below.
     /// </summary>
     public void Dispose()
     {
       Trace.TraceInformation("BrabeNia: Dispose() on " + this);
       this.Unloaded -= CleanupMediaControl;
+      this.Loaded -= RestartMediaControl;
       if (null != MediaControl)
       {
         MediaControl.StreamingStop();

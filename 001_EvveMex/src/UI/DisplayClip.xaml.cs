@@ -50,7 +50,8 @@ namespace EvveMex.UI
       }
 
       this.Dispatcher.BeginInvoke(new Action<BrabeNiaCameraConfig, DisplayVideoClipAction>(DisplayClipAction), cameraConfig, action);
-      // Stops playback and disposes the player when the view is unloaded.
+      // Stops playback when the view is unloaded and plays a downloaded clip again when it is
+      // loaded again; Dispose disposes the player.
       this.Unloaded += CleanupMediaControl;
     }
     
@@ -60,17 +61,32 @@ namespace EvveMex.UI
       if (null != MediaControl)
       {
         MediaControl.PlaybackStop();
-        MediaControl.Dispose();
+        this.Loaded += RestartMediaControl;
+      }
+    }
+
+    private void RestartMediaControl(object sender, RoutedEventArgs e)
+    {
+      this.Loaded -= RestartMediaControl;
+      if (_filename != null)
+      {
+        PlayClip();
       }
     }
 
     /// <summary>
-    /// Unhooks Unloaded first, so cleanup is not repeated on a later unload.
+    /// Unhooks Unloaded, Loaded and the download's handlers first, so cleanup is not repeated on a
+    /// later unload and nothing plays on the disposed player.
     /// </summary>
     public void Dispose()
     {
       Trace.TraceInformation("BrabeNia: Dispose() on " + this);
       this.Unloaded -= CleanupMediaControl;
+      this.Loaded -= RestartMediaControl;
+      if (null != _recorder)
+      {
+        UnhookClipRetrieveEventHandlers();
+      }
       if (null != MediaControl)
       {
         MediaControl.PlaybackStop();
@@ -114,8 +130,8 @@ namespace EvveMex.UI
         Format = "zip"
       };
 
-      // The search id is kept only while the download is running. The complete handler resets it
-      // to null.
+      // The search id is kept only while the download is running. The complete and error
+      // handlers reset it to null.
       _currentSearchID = _recorder.RetrieveClips(args);
     }
 
@@ -263,11 +279,14 @@ namespace EvveMex.UI
     }
 
     /// <summary>
-    /// Only a message is shown here. The handlers stay hooked, and Export stays hidden because
+    /// Only a message is shown here. The handlers are unhooked, and Export stays hidden because
     /// PlayClip never runs.
     /// </summary>
     private void HandleClipRetrieveErrorEvent(Recorder recorder, IClipRetrieveErrorEventArgs args)
     {
+      UnhookClipRetrieveEventHandlers();
+      _currentSearchID = null;
+
       this.Dispatcher.BeginInvoke(new Action<string>(UpdateMessageText),
                                   "The clip download has failed");
     }

@@ -43,7 +43,7 @@ namespace EvveMex.UI
 			_cameraConfig = cameraConfig;
 			this.Dispatcher.BeginInvoke(new Action(this.PlayVideo));
 
-			// Unloading stops and disposes the renderer, so a reloaded control has no working
+			// Unloading stops the stream and loading again starts it again; Dispose disposes the
 			// renderer.
 			this.Unloaded += this.CleanupMediaControl;
 		}
@@ -54,16 +54,23 @@ namespace EvveMex.UI
 			if (this.MediaControl != null)
 			{
 				this.MediaControl.StreamingStop();
-				this.MediaControl.Dispose();
+				this.Loaded += this.RestartMediaControl;
 			}
+		}
+
+		private void RestartMediaControl(object sender, RoutedEventArgs e)
+		{
+			this.Loaded -= this.RestartMediaControl;
+			this.PlayVideo();
 		}
 
 		public void Dispose()
 		{
 			Trace.TraceInformation("BrabeNia: Dispose() on " + this.ToString());
-			// Detaching first keeps a later Unload from stopping and disposing the renderer a
-			// second time.
+			// Detaching first keeps a later Unload or Load from stopping or starting the disposed
+			// renderer.
 			this.Unloaded -= this.CleanupMediaControl;
+			this.Loaded -= this.RestartMediaControl;
 			if (this.MediaControl != null)
 			{
 				this.MediaControl.StreamingStop();
