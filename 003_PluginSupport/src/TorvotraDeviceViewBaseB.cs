@@ -80,8 +80,8 @@ namespace PluginSupport
         /// <returns></returns>
         public override bool IsDevicesEqual(XDocument xmlDeviceConfig1, XDocument xmlDeviceConfig2)
         {
-            //default comparison
-            if ((xmlDeviceConfig1 != null) && (xmlDeviceConfig2 != null) && xmlDeviceConfig1.Equals(xmlDeviceConfig2))
+            //default comparison: the same content, not only the same object
+            if ((xmlDeviceConfig1 != null) && (xmlDeviceConfig2 != null) && XNode.DeepEquals(xmlDeviceConfig1, xmlDeviceConfig2))
                 return true;
 
             return false;

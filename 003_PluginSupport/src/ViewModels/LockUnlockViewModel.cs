@@ -46,13 +46,18 @@ namespace PluginSupport.ViewModels
             get 
             {
                 MemoryStream memoryStream = new MemoryStream();                
+                // The icon and bitmap read here are new GDI objects, released once saved.
                 if (_isLock)
                 {
-                    Properties.Resources.LockWindow.ToBitmap().Save(memoryStream, System.Drawing.Imaging.ImageFormat.Png);                    
+                    using (System.Drawing.Icon icon = Properties.Resources.LockWindow)
+                    using (System.Drawing.Bitmap bitmap = icon.ToBitmap())
+                        bitmap.Save(memoryStream, System.Drawing.Imaging.ImageFormat.Png);
                 }
                 else
                 {
-                    Properties.Resources.UnlockWindow.ToBitmap().Save(memoryStream, System.Drawing.Imaging.ImageFormat.Png);
+                    using (System.Drawing.Icon icon = Properties.Resources.UnlockWindow)
+                    using (System.Drawing.Bitmap bitmap = icon.ToBitmap())
+                        bitmap.Save(memoryStream, System.Drawing.Imaging.ImageFormat.Png);
                 }
 
                 // Rewinds after saving, or the image would read from the end of the stream and get
